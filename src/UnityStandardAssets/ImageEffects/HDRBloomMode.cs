@@ -1,0 +1,14 @@
+using UnityStandardAssets.ImageEffects;
+
+namespace UnityStandardAssets.ImageEffects
+{
+    /// <summary>
+    /// Implicit values 0 to 2; reordering would change serialized settings.
+    /// </summary>
+    public enum HDRBloomMode
+    {
+        Auto,
+        On,
+        Off,
+    }
+}
