@@ -71,8 +71,11 @@ namespace UnityEngine
 
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-		public static float Distance (Vector3 a, Vector3 b) =>
-			(float)Math.Sqrt ((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
+		public static float Distance (Vector3 a, Vector3 b)
+		{
+			double x = a.x - b.x, y = a.y - b.y, z = a.z - b.z;
+			return (float)Math.Sqrt (x * x + y * y + z * z);
+		}
 
 		public override string ToString () => $"({x}, {y}, {z})";
 	}
