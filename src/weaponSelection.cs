@@ -124,6 +124,7 @@ public class weaponSelection : MonoBehaviour {
 			weaponsAnim [1].SetActive (true);
 			weaponsAnim [2].SetActive (false);
 			weaponsAnim [3].SetActive (false);
+				Play.SetActive (false);
 				Buy_1.SetActive (false);
 				Buy_2.SetActive (true);
 				Buy_3.SetActive (false);
@@ -148,6 +149,7 @@ public class weaponSelection : MonoBehaviour {
 			weaponsAnim [1].SetActive (false);
 			weaponsAnim [2].SetActive (true);
 			weaponsAnim [3].SetActive (false);
+			Play.SetActive (false);
 			Buy_1.SetActive (false);
 					Buy_2.SetActive (false);
 					Buy_3.SetActive (true);
@@ -173,6 +175,7 @@ public class weaponSelection : MonoBehaviour {
 			weaponsAnim [1].SetActive (false);
 			weaponsAnim [2].SetActive (false);
 			weaponsAnim [3].SetActive (true);
+			Play.SetActive (false);
 			Buy_1.SetActive (false);
 						Buy_2.SetActive (false);
 						Buy_3.SetActive (false);

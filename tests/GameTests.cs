@@ -21,13 +21,16 @@ public class GameTests {
 	}
 
 	[Theory]
-	[InlineData (1, "gun", "weapon", null)]
-	[InlineData (2, "gun1", "weapon1", "text1")]
-	[InlineData (3, "gun2", "weapon2", "text2")]
-	[InlineData (4, "gun3", "weapon3", "text3")]
-	public void BrowsingShowsTheSelectedGunWithBuyOrPlay (int gun, string key, string model, string text) {
+	[InlineData (1, "gun", "gun3", "weapon", null)]
+	[InlineData (2, "gun1", "gun", "weapon1", "text1")]
+	[InlineData (3, "gun2", "gun1", "weapon2", "text2")]
+	[InlineData (4, "gun3", "gun2", "weapon3", "text3")]
+	public void BrowsingShowsTheSelectedGunWithBuyOrPlay (int gun, string key, string previousKey, string model, string text) {
 		var shop = Scenes.Shop ();
 		weaponSelection.weaponSelected = gun == 1 ? 4 : gun - 1;
+		PlayerPrefs.SetInt (previousKey, weaponSelection.weaponSelected);
+		Frame (shop);
+		Assert.True (shop.Play.activeSelf);
 		shop.Button ("nextB");
 		Assert.Equal (gun, weaponSelection.weaponSelected);
 		Frame (shop);
