@@ -1,5 +1,3 @@
-using UnityStandardAssets.ImageEffects;
-
 namespace UnityStandardAssets.ImageEffects
 {
     /// <summary>

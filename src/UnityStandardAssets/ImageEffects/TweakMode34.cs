@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityStandardAssets.ImageEffects;
 
 namespace UnityStandardAssets.ImageEffects
 {
